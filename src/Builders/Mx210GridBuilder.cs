@@ -197,8 +197,8 @@ namespace CalibrationCaseMx210.Builders
         {
             CalibrationViewModel r = ViewModelSource.Create(() => new CalibrationViewModel());
             r.Index = idx;
-            r.K.IsVisible = prms.Any(e => ((Node)e).Options.OfType<CoefKOption>().Any());
-            r.B.IsVisible = prms.Any(e => ((Node)e).Options.OfType<CoefBOption>().Any());
+            r.K.IsVisible = prms.Any(e => e.Options.OfType<CoefKOption>().Any());
+            r.B.IsVisible = prms.Any(e => e.Options.OfType<CoefBOption>().Any());
             return r;
         }
     }
