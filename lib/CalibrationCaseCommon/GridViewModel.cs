@@ -8,11 +8,8 @@ namespace CalibrationCaseCommon.ViewModels.GridViewModel
 
     public class GridViewModel : ToolbarGridViewModel
     {
-        protected readonly ICalibrationCaseUi _uiInteraction;
-
         public GridViewModel(ICalibrationCaseUi uiInteraction)
         {
-            _uiInteraction = uiInteraction;
         }
 
         public string CalibrationCaseType { get; set; }
